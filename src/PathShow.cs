@@ -8,6 +8,7 @@ public class PathShow : MonoBehaviour
 
     void OnDrawGizmos()
     {
+        Gizmos.color = Cgizmoz;
         //
         //Transform All Paths
         //

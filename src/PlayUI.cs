@@ -197,6 +197,7 @@ public class PlayUI : MonoBehaviour {
         Time.timeScale = 1f;
         Application.LoadLevel("Loading");
         AudioListener.pause = false;
+        onhomeclick = true;
     }
 
     public void OnNextClick() //next on win panel

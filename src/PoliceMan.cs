@@ -164,8 +164,7 @@ public class PoliceMan : MonoBehaviour
 		bus_camera.SetActive(false);
 		cop.SetActive(false);
 		lvl3arrestedcriminal.GetComponent<Animator>().SetBool("criminalwalk", true);
-		// Level 3 reuses the shared pistolcop rather than a level-specific one.
-		pistolcop.GetComponent<Animator>().SetBool("copwalk", true);
+		lvl3pistolcop.GetComponent<Animator>().SetBool("copwalk", true);
 	}
 
 	private IEnumerator lvl5wait()

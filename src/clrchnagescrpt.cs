@@ -20,9 +20,9 @@ public class clrchnagescrpt : MonoBehaviour
 
 	private void Start()
 	{
-		// Uses the key "LevelNumber", which is separate from "Level_Number". Below 11 gets texture
-		// a in grey, 11 and up gets b in brown. The edit applies to the shared materials.
-		if (PlayerPrefs.GetInt("LevelNumber") < 11)
+		// Below level 11 gets texture a in grey, 11 and up gets b in brown. The edit applies to the
+		// shared materials.
+		if (PlayerPrefs.GetInt("Level_Number") < 11)
 		{
 			RockMat.mainTexture = a;
 			RockMat.color = grey;
@@ -31,7 +31,7 @@ public class clrchnagescrpt : MonoBehaviour
 			RockMat3.mainTexture = a;
 			RockMat3.color = grey;
 		}
-		if (PlayerPrefs.GetInt("LevelNumber") > 10)
+		if (PlayerPrefs.GetInt("Level_Number") > 10)
 		{
 			RockMat.mainTexture = b;
 			RockMat.color = brow;

@@ -6,10 +6,6 @@ namespace UnityEngine
         public string name;
 
         public static implicit operator bool(Object o) => !ReferenceEquals(o, null);
-        public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b);
-        public static bool operator !=(Object a, Object b) => !ReferenceEquals(a, b);
-        public override bool Equals(object o) => ReferenceEquals(this, o);
-        public override int GetHashCode() => base.GetHashCode();
     }
 }
 
