@@ -24,6 +24,7 @@ public abstract class Play
         PArkingStop.backcollider = PanelAnimation.nonzero = false;
         AnimatedText.stringIndex = -1;
         RCC_Settings.instance = new RCC_Settings();
+        Input.SetAxis("Mouse X", 0);
     }
 
     // Loads the scene at the given level and plays its first frame.
