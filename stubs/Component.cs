@@ -10,8 +10,6 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public string tag => gameObject.tag;
-
         public bool CompareTag(string tag) => gameObject.tag == tag;
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();

@@ -25,7 +25,6 @@ namespace UnityEngine
 
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezeRotation = 112
     }
 }
