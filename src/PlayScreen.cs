@@ -42,6 +42,9 @@ public class PlayScreen : MonoBehaviour {
             // The sound pref follows the listener volume only when it is exactly 0 or 1; other
             // values leave the pref unchanged.
             PlayerPrefs.SetInt("sound", 0);
+            vol = 1;
+            soundon.SetActive(true);
+            soundoff.SetActive(false);
         }
         else if (AudioListener.volume == 1)
         {
@@ -126,8 +129,8 @@ public class PlayScreen : MonoBehaviour {
 
     public void Soundbutton()
     {
-        // vol starts at 0 on every scene load, so the first press mutes and the second unmutes and
-        // restarts the cycle.
+        // vol starts at 0 on every scene load, or at 1 when Start finds the listener muted, so a
+        // press mutes or unmutes; unmuting restarts the cycle.
         vol++;
         if (vol == 1)
         {
@@ -244,11 +247,11 @@ public class PlayScreen : MonoBehaviour {
         //Material
         //
 
-        if (tex < 5) {
+        if (tex < 4) {
             tex++;
         }
         // Pressing Next steps tex from 0 to 1, 2 and 3, showing b, c and d; reaching 4 shows a and
-        // wraps tex to 0.
+        // wraps tex to 0. At 4, as Back leaves it, Next shows a and wraps to 0 without stepping.
         if (tex == 0)
         {
             mat.material = a;

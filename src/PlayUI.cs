@@ -46,6 +46,9 @@ public class PlayUI : MonoBehaviour {
         if (PlayerPrefs.GetInt("sound") == 1)
         {
             AudioListener.pause = false;
+            vol = 1;
+            soundon.SetActive(true);
+            soundoff.SetActive(false);
         }
         else if (PlayerPrefs.GetInt("sound") == 0)
         {
@@ -259,8 +262,9 @@ public class PlayUI : MonoBehaviour {
     }
 
     /// <summary>
-    /// Start maps the pref to AudioListener.pause, but this sets AudioListener.volume; sound is
-    /// heard only with pause false and volume above 0. Here the first press turns sound on.
+    /// Start maps the pref to AudioListener.pause, and this sets AudioListener.volume; sound is
+    /// heard only with pause false and volume above 0, so turning sound on also unpauses.
+    /// Here the first press turns sound on, or off when Start found it on.
     /// </summary>
     public void Soundbutton()
     {
@@ -271,7 +275,7 @@ public class PlayUI : MonoBehaviour {
             soundoff.SetActive(false);
             PlayerPrefs.SetInt("sound", 1);
             AudioListener.volume = 1;
-            
+            AudioListener.pause = false;
         }
         if (vol == 2)
         {

@@ -174,6 +174,7 @@ public class PoliceMan : MonoBehaviour
 		arrestbtn.SetActive(false);
 		lvl5arrestedcriminal.SetActive(true);
 		lvl5criminalcam.SetActive(true);
+		rcc_maincamera.SetActive(false);
 		lvl5criminal.SetActive(false);
 		bus_camera.SetActive(false);
 		cop.SetActive(false);

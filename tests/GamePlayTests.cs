@@ -195,6 +195,7 @@ public class GamePlayTests : Play
         Assert.False(ui.settingpanel.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("sound"));
         Assert.True(ui.soundon.activeSelf);
+        Assert.False(AudioListener.pause);
         Run("click PlayUI Soundbutton");
         Assert.Equal(0, PlayerPrefs.GetInt("sound"));
         Assert.Equal(0, AudioListener.volume);

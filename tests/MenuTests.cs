@@ -82,6 +82,9 @@ public class MenuTests : Play
         Assert.Same(menu.a, menu.mat.material);
         Run("click PlayScreen OnBackColorButton");
         Assert.Same(menu.d, menu.mat.material);
+        Run("click PlayScreen OnBackColorButton", "click PlayScreen OnBackColorButton", "click PlayScreen OnBackColorButton");
+        Run("click PlayScreen OnNextColorButton", "click PlayScreen OnNextColorButton");
+        Assert.Same(menu.b, menu.mat.material);
     }
 
     [Fact]

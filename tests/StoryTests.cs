@@ -45,6 +45,12 @@ public class StoryTests : Play
         Assert.True(police.lvl3arrestedcriminal.GetComponent<Animator>().GetBool("criminalwalk"));
         Assert.True(police.lvl3pistolcop.GetComponent<Animator>().GetBool("copwalk"));
         Assert.False(police.pistolcop.GetComponent<Animator>().GetBool("copwalk"));
+        Level(15);
+        police = Get<PoliceMan>();
+        police.rcc_maincamera.activeSelf = true;
+        Run("hit PoliceMan Enemy", "click PoliceMan OnArrest", "wait 1.5");
+        Assert.True(police.lvl5criminalcam.activeSelf);
+        Assert.False(police.rcc_maincamera.activeSelf);
     }
 
     [Fact]
