@@ -17,10 +17,10 @@ public class PedestrianController : MonoBehaviour
 		body = GetComponent<Rigidbody>();
 		animator = GetComponent<Animator>();
 		locomotion = new Locomotion(animator);
-		TSTrafficAI component = GetComponent<TSTrafficAI>();
+		TSTrafficAI trafficAI = GetComponent<TSTrafficAI>();
 		// The traffic AI drives this character's animator instead of a car.
-		component.OnUpdateAI = new TSTrafficAI.OnUpdateAIDelegate(OnAIUpdate);
-		component.UpdateCarSpeed = new TSTrafficAI.GetCarSpeedDelegate(UpdateSpeed);
+		trafficAI.OnUpdateAI = OnAIUpdate;
+		trafficAI.UpdateCarSpeed = UpdateSpeed;
 	}
 
 	private void UpdateSpeed(out float carSpeed)

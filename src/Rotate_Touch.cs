@@ -15,7 +15,7 @@ public class Rotate_Touch : MonoBehaviour
 	public void OnMouseDrag()
 	{
 		// Degrees to radians for RotateAround: 10 degrees per unit of mouse X.
-		float num = Input.GetAxis("Mouse X") * rotspeed * Mathf.Deg2Rad;
-		base.transform.RotateAround(Vector3.up, 0f - num);
+		float angle = Input.GetAxis("Mouse X") * rotspeed * Mathf.Deg2Rad;
+		base.transform.RotateAround(Vector3.up, -angle);
 	}
 }

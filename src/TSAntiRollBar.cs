@@ -12,8 +12,8 @@ public class TSAntiRollBar : MonoBehaviour
 	{
 		// The forces are equal and opposite. For example, a compression difference of 0.1 × 6000 =
 		// 600.
-		float num = (wheel1.compression - wheel2.compression) * coefficient;
-		wheel1.AntiRollBarForce = num;
-		wheel2.AntiRollBarForce = 0f - num;
+		float force = (wheel1.compression - wheel2.compression) * coefficient;
+		wheel1.AntiRollBarForce = force;
+		wheel2.AntiRollBarForce = -force;
 	}
 }
