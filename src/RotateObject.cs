@@ -10,6 +10,6 @@ public class RotateObject : MonoBehaviour
 	{
 		// This RotateAround overload takes radians, so the spin is 0.3 radians per second about
 		// world down.
-		base.transform.RotateAround(Vector3.down, 0.3f * Time.deltaTime);
+		transform.RotateAround(Vector3.down, 0.3f * Time.deltaTime);
 	}
 }

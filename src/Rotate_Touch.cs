@@ -16,6 +16,6 @@ public class Rotate_Touch : MonoBehaviour
 	{
 		// Degrees to radians for RotateAround: 10 degrees per unit of mouse X.
 		float angle = Input.GetAxis("Mouse X") * rotspeed * Mathf.Deg2Rad;
-		base.transform.RotateAround(Vector3.up, -angle);
+		transform.RotateAround(Vector3.up, -angle);
 	}
 }
